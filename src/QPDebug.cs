@@ -1,0 +1,53 @@
+using System;
+
+namespace UtilityClassLibrary
+{
+	public static class QPDebug
+	{
+		private static bool enableTimeStamp = false;
+
+		public static bool EnableTimeStamp
+		{
+			set { enableTimeStamp = value; }
+		}
+
+		public static void WriteLine()
+		{
+		}
+		public static void WriteLine(object value)
+		{
+		}
+		public static void WriteLine(string value)
+		{
+		}
+		public static void WriteLine(string format, params object[] arg)
+		{
+		}
+		public static void WriteLine(string format, object arg0)
+		{
+		}
+		public static void Write(string format, params object[] arg)
+		{
+		}
+
+		static void PreProcess()
+		{
+			ShowTimeStamp();
+		}
+
+		static void ShowTimeStamp()
+		{
+			// Off by default, and only EnableTimeStamp can turn it on.
+			if (!enableTimeStamp) return;
+			Console.WriteLine(GetTimeStamp());
+		}
+
+		static string GetTimeStamp()
+		{
+			string timeStamp = "";
+			// Local time of day on a 24-hour clock, with no date.
+			timeStamp = System.DateTime.Now.ToString("HH:mm:ss");
+			return timeStamp;
+		}
+	}
+}
