@@ -50,30 +50,31 @@ namespace UtilityClassLibrary
 
         /// <summary>
         /// Pads the text with zero characters to a multiple of 3 and prefixes the pad count, e.g.
-        /// "ab" becomes "2" plus 4 encoded characters. Input that is already a multiple of 3 gets
-        /// no prefix.
+        /// "ab" becomes "1" plus 4 encoded characters. Input that is already a multiple of 3 gets
+        /// the prefix "0".
         /// </summary>
         public static string uuEncode(string sBuffer)
         {
             string uuenc = string.Empty;
 
+            switch ((3 - (sBuffer.Length % 3)) % 3)
+            {
+                case 0:
+                    uuenc = Convert.ToString('0');
+                    break;
+
+                case 1:
+                    uuenc = Convert.ToString('1');
+                    break;
+
+                case 2:
+                    uuenc = Convert.ToString('2');
+                    break;
+            }
+
             // read the buffer in 3 byte chunks and convert each 
             if (sBuffer.Length % 3 != 0)
             {
-                switch (3 - (sBuffer.Length % 3))
-                {
-                    case 0:
-                        uuenc = Convert.ToString('0');
-                        break;
-
-                    case 1:
-                        uuenc = Convert.ToString('1');
-                        break;
-
-                    case 2:
-                        uuenc = Convert.ToString('2');
-                        break;
-                }
                 sBuffer = sBuffer + new string('\0', 3 - (sBuffer.Length % 3)); ;
             }
 
@@ -98,9 +99,8 @@ namespace UtilityClassLibrary
             int evenLength = n / 3 * 3;
             int odd3Count = n - evenLength;
 
-            // With no remainder this gives case 3, so no prefix is written for exact multiples of
-            // 3.
-            switch (3 - odd3Count)
+            // With no remainder this gives case 0, so exact multiples of 3 get the prefix '0'.
+            switch ((3 - odd3Count) % 3)
             {
                 case 0:
                     uuenc = Convert.ToString('0');
