@@ -13,21 +13,33 @@ namespace UtilityClassLibrary
 
 		public static void WriteLine()
 		{
+			PreProcess();
+			Console.WriteLine();
 		}
 		public static void WriteLine(object value)
 		{
+			PreProcess();
+			Console.WriteLine(value);
 		}
 		public static void WriteLine(string value)
 		{
+			PreProcess();
+			Console.WriteLine(value);
 		}
 		public static void WriteLine(string format, params object[] arg)
 		{
+			PreProcess();
+			Console.WriteLine(format, arg);
 		}
 		public static void WriteLine(string format, object arg0)
 		{
+			PreProcess();
+			Console.WriteLine(format, arg0);
 		}
 		public static void Write(string format, params object[] arg)
 		{
+			PreProcess();
+			Console.Write(format, arg);
 		}
 
 		static void PreProcess()

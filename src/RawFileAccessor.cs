@@ -150,7 +150,11 @@ namespace UtilityClassLibrary {
             return compounds;
         }
 
-        public void Show() {}
+        public void Show() {
+            foreach (KeyValuePair<UInt32, string> item in functionNumberToCompoundDic) {
+                QPDebug.WriteLine("{0} {1}", item.Key, item.Value);
+            }
+        }
 
 
         public static string GetCompoundAt(IntPtr pThis, UInt32 functionNumber) {
