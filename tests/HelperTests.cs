@@ -28,7 +28,12 @@ namespace UtilityClassLibrary.Tests
 			BusyControlStepper many = new BusyControlStepper(0, 100, 250);
 			Assert.True(many.ShouldMoveToNextStep(4));
 			Assert.False(many.ShouldMoveToNextStep(3));
-			Assert.Equal(1, many.MoveToNextStep());
+			Assert.Equal(0.8, many.MoveToNextStep(), 5);
+			BusyControlStepper uneven = new BusyControlStepper(0, 100, 150);
+			for (int indexRec = 0; indexRec < 150; indexRec++)
+				if (uneven.ShouldMoveToNextStep(indexRec))
+					uneven.MoveToNextStep();
+			Assert.Equal(100, uneven.UpdaterValue, 3);
 			BusyControlStepper few = new BusyControlStepper(0, 100, 50);
 			Assert.True(few.ShouldMoveToNextStep(3));
 			Assert.Equal(2, few.MoveToNextStep());
