@@ -56,10 +56,8 @@ namespace UtilityClassLibrary
 
 		static string GetTimeStamp()
 		{
-			string timeStamp = "";
 			// Local time of day on a 24-hour clock, with no date.
-			timeStamp = System.DateTime.Now.ToString("HH:mm:ss");
-			return timeStamp;
+			return System.DateTime.Now.ToString("HH:mm:ss");
 		}
 	}
 }

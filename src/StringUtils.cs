@@ -293,8 +293,7 @@ namespace UtilityClassLibrary
             {
                 if (!inputString.Contains(substring)) break;
                 offset = inputString.IndexOf(substring);
-                string newInput = inputString.Remove(offset, substring.Length);
-                inputString = newInput;
+                inputString = inputString.Remove(offset, substring.Length);
 
             } while (offset >= 0);
 

@@ -75,7 +75,7 @@ namespace UtilityClassLibrary
             // read the buffer in 3 byte chunks and convert each 
             if (sBuffer.Length % 3 != 0)
             {
-                sBuffer = sBuffer + new string('\0', 3 - (sBuffer.Length % 3)); ;
+                sBuffer = sBuffer + new string('\0', 3 - (sBuffer.Length % 3));
             }
 
             for (int i = 1, n = sBuffer.Length; i <= n; i += 3)
