@@ -148,7 +148,7 @@ namespace UtilityClassLibrary
 		public int GenerateCheckDigit(int cas0, int cas1)
 		{
 			int iNumDigits;
-			int cas1Temp = cas1;
+			int remainingDigits = cas1;
 			int ret = 0;
 			int i;
 			int f;
@@ -156,32 +156,32 @@ namespace UtilityClassLibrary
 			// cas1 digits weighted 1, 2
 			f = 1;
 			iNumDigits = 1;
-			while (cas1Temp > 0)
+			while (remainingDigits > 0)
 			{
-				i = cas1Temp % 10;
+				i = remainingDigits % 10;
 
 				ret = ret + i * f;
 
-				cas1Temp = (cas1Temp - i) / 10;
+				remainingDigits = (remainingDigits - i) / 10;
 
 				iNumDigits += 1;
 				f = iNumDigits;
 			}
 
 			// cas0 digits weighted 3, 4, ...
-			cas1Temp = cas0;
+			remainingDigits = cas0;
 			// This starts at 3 even when CAS1 has one digit, because a leading zero in CAS1 adds
 			// nothing.
 			f = 3;
 			iNumDigits = 3;
 
-			while (cas1Temp > 0)
+			while (remainingDigits > 0)
 			{
-				i = cas1Temp % 10;
+				i = remainingDigits % 10;
 
 				ret = ret + i * f;
 
-				cas1Temp = (cas1Temp - i) / 10;
+				remainingDigits = (remainingDigits - i) / 10;
 
 				iNumDigits += 1;
 				f = iNumDigits;

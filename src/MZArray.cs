@@ -130,18 +130,18 @@ namespace UtilityClassLibrary
 			char[] delims = new char[] { ',', '\n', '\t' };
 			// Spaces are not separators, and empty tokens between adjacent delimiters still count
 			// toward the pairing.
-			string[] values = tokensisedSpecString.Split(delims);
+			string[] tokens = tokensisedSpecString.Split(delims);
 
 			// tokens are paired tokens of mass and abundance
 			// if length is 2*n then we are ok
-			if (values.Length % 2 == 0)
+			if (tokens.Length % 2 == 0)
 			{
 				// generate a double array of mass and intensity points
-				double[,] tempspec = new double[values.Length / 2, 2];
+				double[,] tempspec = new double[tokens.Length / 2, 2];
 				int k = 0;
 				int m = 0;
 
-				foreach (string s in values)
+				foreach (string s in tokens)
 				{
 					double d = -1;
 					// A token that fails to parse leaves 0 in its slot, since the new array starts
