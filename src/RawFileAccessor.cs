@@ -15,34 +15,34 @@ namespace UtilityClassLibrary {
 
         public const string DLL_NAME = "ExportedAcquisitions.dll";
         // The CreateInstance and DestroyInstance do NOT use a "__thiscall *this"
-        [DllImport("ExportedAcquisitions.dll", EntryPoint = "?CreateInstance@CExportedRawFile@@SAPAV1@XZ")]
+        [DllImport(DLL_NAME, EntryPoint = "?CreateInstance@CExportedRawFile@@SAPAV1@XZ")]
         public static extern IntPtr CreateInstance();
 
-        [DllImport("ExportedAcquisitions.dll", EntryPoint = "?DestroyInstance@CExportedRawFile@@SAXPAV1@@Z")]
+        [DllImport(DLL_NAME, EntryPoint = "?DestroyInstance@CExportedRawFile@@SAXPAV1@@Z")]
         public static extern void DestroyInstance(IntPtr ptr);
 
         /// <summary>
         /// The instance pointer is passed as the hidden this argument, so ThisCall is required on
         /// every member entry point except CreateInstance and DestroyInstance.
         /// </summary>
-        [DllImport("ExportedAcquisitions.dll", EntryPoint = "?FunctionCount@CExportedRawFile@@QBEIXZ", CallingConvention = CallingConvention.ThisCall)]
+        [DllImport(DLL_NAME, EntryPoint = "?FunctionCount@CExportedRawFile@@QBEIXZ", CallingConvention = CallingConvention.ThisCall)]
         public static extern UInt32 FunctionCount(IntPtr ptr);
 
         /// <summary>
         /// The path is marshalled as an ANSI string, so characters outside the current code page
         /// are lost before the DLL sees them.
         /// </summary>
-        [DllImport("ExportedAcquisitions.dll", EntryPoint = "?OpenRawFile@CExportedRawFile@@QAEHPAD@Z", CallingConvention = CallingConvention.ThisCall)]
+        [DllImport(DLL_NAME, EntryPoint = "?OpenRawFile@CExportedRawFile@@QAEHPAD@Z", CallingConvention = CallingConvention.ThisCall)]
         public static extern int OpenRawFile(IntPtr ptr, 
             [MarshalAs(UnmanagedType.LPStr)] string szFileSpec);
 
-        [DllImport("ExportedAcquisitions.dll", EntryPoint = "?AnalogCount@CExportedRawFile@@QBEIXZ", CallingConvention = CallingConvention.ThisCall)]
+        [DllImport(DLL_NAME, EntryPoint = "?AnalogCount@CExportedRawFile@@QBEIXZ", CallingConvention = CallingConvention.ThisCall)]
         public static extern UInt32 AnalogCount(IntPtr ptr);
 
-        [DllImport("ExportedAcquisitions.dll", EntryPoint = "?CloseRawFile@CExportedRawFile@@QAEXXZ", CallingConvention = CallingConvention.ThisCall)]
+        [DllImport(DLL_NAME, EntryPoint = "?CloseRawFile@CExportedRawFile@@QAEXXZ", CallingConvention = CallingConvention.ThisCall)]
         public static extern void CloseRawFile(IntPtr ptr);
 
-        [DllImport("ExportedAcquisitions.dll", EntryPoint = "?GetCompoundAt@CExportedRawFile@@QBEPBDI@Z", CallingConvention = CallingConvention.ThisCall)]
+        [DllImport(DLL_NAME, EntryPoint = "?GetCompoundAt@CExportedRawFile@@QBEPBDI@Z", CallingConvention = CallingConvention.ThisCall)]
         public static extern IntPtr GetSzCompoundAt(IntPtr ptr, UInt32 functionNumber);
 
         /// <summary>
